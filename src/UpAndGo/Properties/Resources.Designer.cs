@@ -353,6 +353,26 @@ namespace UpAndGo.Properties {
         /// <summary>
         ///   Cerca una risorsa di tipo System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap Rennevia {
+            get {
+                object obj = ResourceManager.GetObject("Rennevia", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una risorsa di tipo System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Sellalia {
+            get {
+                object obj = ResourceManager.GetObject("Sellalia", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una risorsa di tipo System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap cardreader {
             get {
                 object obj = ResourceManager.GetObject("cardreader", resourceCulture);
