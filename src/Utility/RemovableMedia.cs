@@ -27,16 +27,16 @@ namespace Utility
             get { return _driveLetters; }
         }
 
-        public string Header { get; private set; }
+        public string Header { get; set; }
         public string FileName { get; set; }
-        public string Serial { get; private set; }
-        public string Name { get; private set; }
-        public string Version { get; private set; }
-        public string Language { get; private set; }
-        public string Brand { get; private set; }
-        public string UnlockCode { get; private set; }
-        public string ServerVersion { get; private set; }
-        public string RegistrationStatus { get; private set; }
+        public string Serial { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public string Language { get; set; }
+        public string Brand { get; set; }
+        public string UnlockCode { get; set; }
+        public string ServerVersion { get; set; }
+        public string RegistrationStatus { get; set; }
 
         /// <summary>
         /// Lists the drives again and returns the indexes of the card drives.
