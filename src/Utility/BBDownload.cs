@@ -181,7 +181,7 @@ namespace Utility
 				for(int i=0; i<_remoteFiles.Length; i++)
 				{					
 					// The text after the last dot is replaced everywhere it occurs in the name.
-					// For example, "map.img" with server version "5" becomes "map5.000".
+					// For example, "map.img" with server version "5" becomes "map.5.000".
 					string ext = _remoteFiles[i].Substring(_remoteFiles[i].LastIndexOf(".")+1);
 					string LocalFile = _localFolder + _remoteFiles[i].Replace(ext, _srvVersion[i]+".000");
 
