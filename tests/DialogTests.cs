@@ -12,7 +12,7 @@ public class DialogTests
         Global.Message = null;
         System.Threading.Thread closer = new System.Threading.Thread(() =>
         {
-            TestSupport.WaitFor(() => Global.Message != null && Global.Message.Visible);
+            TestSupport.WaitFor(() => TestSupport.Shown(Global.Message));
             Global.CloseMessage();
         });
         closer.Start();

@@ -13,12 +13,12 @@ public class StartTests
         Thread main = new Thread(() => typeof(Global).Assembly.EntryPoint.Invoke(null, null));
         main.SetApartmentState(ApartmentState.STA);
         main.Start();
-        TestSupport.WaitFor(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].Visible);
+        TestSupport.WaitFor(TestSupport.AFormIsShown);
 
         using (StandInCard card = new StandInCard("uptest-start"))
         {
             card.Image("FAST.bin", "FASTCARD 2\nSERIAL=START1\nNAME=Fast\nVERSION=3.4\nLANGUAGE=EN");
-            TestSupport.WaitFor(() => Global.Message != null && Global.Message.Visible);
+            TestSupport.WaitFor(() => TestSupport.Shown(Global.Message));
             Assert.Equal("Fast 3.4", TestSupport.Find(Global.Message, "lblMsg").Text);
             Global.CloseMessage();
             main.Join();

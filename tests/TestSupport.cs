@@ -34,12 +34,23 @@ static class TestSupport
         Assert.True(condition());
     }
 
+    /// <summary>Shown, with the handle that Invoke needs.</summary>
+    public static bool Shown(Form form)
+    {
+        return form != null && form.Visible && form.IsHandleCreated;
+    }
+
+    public static bool AFormIsShown()
+    {
+        return Application.OpenForms.Count > 0 && Shown(Application.OpenForms[0]);
+    }
+
     /// <summary>Once a form is shown, runs answer on its thread from a helper thread.</summary>
     public static Thread Answer(Action<Form> answer)
     {
         Thread t = new Thread(() =>
         {
-            WaitFor(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].Visible);
+            WaitFor(AFormIsShown);
             Form form = Application.OpenForms[0];
             form.Invoke((MethodInvoker)(() => answer(form)));
         });
