@@ -25,9 +25,9 @@ public class DialogTests
     [Fact]
     public void YesNoAnswersWhichButtonWasClicked()
     {
-        TestSupport.Answer(form => ((Button)TestSupport.Find(form, "btnNo_OkNo")).PerformClick());
+        TestSupport.Answer<FormMessage>(form => ((Button)TestSupport.Find(form, "btnNo_OkNo")).PerformClick());
         Assert.Equal(DialogResult.Cancel, Global.ShowMessageYesNo("Update?"));
-        TestSupport.Answer(form => ((Button)TestSupport.Find(form, "btnOk_OkNo")).PerformClick());
+        TestSupport.Answer<FormMessage>(form => ((Button)TestSupport.Find(form, "btnOk_OkNo")).PerformClick());
         Assert.Equal(DialogResult.OK, Global.ShowMessageYesNo("Update?"));
     }
 
@@ -35,13 +35,15 @@ public class DialogTests
     public void TheUpgradeNoticeShowsItsTextWithTheLinkAndClosesOnOk()
     {
         string text = null;
-        TestSupport.Answer(form =>
-        {
-            text = TestSupport.Find(form, "lblMsg").Text;
-            ((Button)TestSupport.Find(form, "btnOk_Ok")).PerformClick();
-        });
         using (FormMakeUpgrade notice = new FormMakeUpgrade())
+        {
+            notice.Shown += (sender, e) =>
+            {
+                text = TestSupport.Find(notice, "lblMsg").Text;
+                ((Button)TestSupport.Find(notice, "btnOk_Ok")).PerformClick();
+            };
             Assert.Equal(DialogResult.OK, notice.ShowDialog());
+        }
         Assert.StartsWith("MakeUpgrade now becomes simpler", text);
         Assert.EndsWith("\n\nFind out how it works on the website: www.vendor.example/UPandGO/index.html\n", text);
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Utility;
@@ -42,20 +43,22 @@ static class TestSupport
 
     public static bool AFormIsShown()
     {
-        return Application.OpenForms.Count > 0 && Shown(Application.OpenForms[0]);
+        return Application.OpenForms.Cast<Form>().Any(Shown);
     }
 
-    /// <summary>Once a form is shown, runs answer on its thread from a helper thread.</summary>
-    public static Thread Answer(Action<Form> answer)
+    /// <summary>Answers the next dialog of type T, on its own thread, once it is shown.</summary>
+    public static void Answer<T>(Action<T> answer) where T : Form
     {
-        Thread t = new Thread(() =>
+        EventHandler idle = null;
+        idle = (sender, e) =>
         {
-            WaitFor(AFormIsShown);
-            Form form = Application.OpenForms[0];
-            form.Invoke((MethodInvoker)(() => answer(form)));
-        });
-        t.Start();
-        return t;
+            T form = Application.OpenForms.OfType<T>().LastOrDefault(Shown);
+            if (form == null)
+                return;
+            Application.Idle -= idle;
+            answer(form);
+        };
+        Application.Idle += idle;
     }
 
     public static Control Find(Form form, string name)
