@@ -63,6 +63,7 @@ public class DatabaseTests : IDisposable
     {
         _db.StartTransaction();
         _db.InsertDiagData("P1", DateTime.Now, "a", "", "", "", "", "", "");
+        Assert.Equal(1, Count());
         Assert.True(_db.StopTransaction());
         Assert.Equal(1, Count());
 

@@ -107,10 +107,9 @@ namespace Utility
 			{
 			
 				// The WebClient is disposed as soon as the using block ends, while this
-				// asynchronous call is still running. The completion handler is attached only
-				// after the call has started.
-				myWebClient.DownloadDataAsync(new System.Uri(_remoteFile));
+				// asynchronous call is still running.
 				myWebClient.DownloadDataCompleted += new DownloadDataCompletedEventHandler(myWebClient_DownloadDataCompleted);
+				myWebClient.DownloadDataAsync(new System.Uri(_remoteFile));
 				
 			}
 

@@ -174,7 +174,7 @@ namespace Utility
 					_conn.Open();
 				DataSet data = new DataSet();
 				FbDataAdapter da = new FbDataAdapter();
-				da.SelectCommand = new FbCommand(sql, _conn);
+				da.SelectCommand = new FbCommand(sql, _conn, _tran);
 				da.Fill(data);
 				if (null == _tran)
 					_conn.Close();
