@@ -44,14 +44,21 @@ public class SettingsTests
     }
 
     [Fact]
-    public void ARegisteredCardWithoutUnlockCodeIsNotRegistered()
+    public void AnOlderFileIsReadWithDefaultsAndItsPartialNodesAreUpdated()
     {
         string file = Path.Combine(TestSupport.TempDir(), "settings.xml");
-        File.WriteAllText(file, "<SETTINGS cardspeed=\"x\"><DEVICES><DEVICE sn=\"A\" isreg=\"2\" codereg=\"\" /><DEVICE sn=\"B\" isreg=\"2\" codereg=\"C\" /></DEVICES></SETTINGS>");
+        File.WriteAllText(file, "<SETTINGS cardspeed=\"x\"><DEVICES><DEVICE sn=\"A\" isreg=\"2\" codereg=\"\" /><DEVICE sn=\"B\" isreg=\"2\" codereg=\"C\" /></DEVICES><REGDATA garage=\"G\" /></SETTINGS>");
         XmlSettings settings = new XmlSettings(file);
         Assert.Equal(0, settings.CardSpeed);
         Assert.True(settings.FirstLoad);
         Assert.Equal(XmlSettings.Device.NotReg, settings.LoadDevice(new RemovableMedia { Serial = "A" }).IsReg);
         Assert.Equal(XmlSettings.Device.Registered, settings.LoadDevice(new RemovableMedia { Serial = "B" }).IsReg);
+
+        settings.SaveDevice(new RemovableMedia { Serial = "A", Brand = "mivero" });
+        settings.SaveRegData(new XmlSettings.RegData { City = "Roma" });
+        settings.WriteSettings();
+        XmlSettings reread = new XmlSettings(file);
+        Assert.Equal("mivero", reread.LoadDevice(new RemovableMedia { Serial = "A" }).Brand);
+        Assert.Equal("Roma", reread.RegistrationData.City);
     }
 }

@@ -183,7 +183,7 @@ namespace UpAndGo
 
         /// <summary>
         /// ShowDialog blocks until the form closes. Message keeps the form so CloseMessage can
-        /// reach it from another thread.
+        /// reach it from another thread while it is shown.
         /// </summary>
         public static void ShowMessage(string msg, bool showOk)
         {
@@ -191,7 +191,9 @@ namespace UpAndGo
                 Message = new FormMessage(msg, FormMessage.Mode.ButtonOk);
             else
                 Message = new FormMessage(msg, FormMessage.Mode.Message);
-            Message.ShowDialog();
+            // A modal form is only hidden when it closes, so it is disposed here.
+            using (FormMessage form = Message)
+                form.ShowDialog();
         }
         /// <summary>
         /// Mostra messaggi con pulsante OK
@@ -200,7 +202,8 @@ namespace UpAndGo
         public static void ShowMessage(string msg)
         {
             Message = new FormMessage(msg, FormMessage.Mode.ButtonOk);
-            Message.ShowDialog();
+            using (FormMessage form = Message)
+                form.ShowDialog();
         }
         public static void CloseMessage()
         {

@@ -174,40 +174,41 @@ namespace UpAndGo
 
             // The serial is the key: a card already in the file has its node updated in place, and
             // only an unknown serial appends a new DEVICE.
-            XmlNode newDevice = FindDeviceNode(card.Serial);
+            XmlElement newDevice = (XmlElement)FindDeviceNode(card.Serial);
 
             // find device in xml and update it
             if (newDevice == null) 
-                newDevice = NewDeviceNode();
+                newDevice = (XmlElement)NewDeviceNode();
 
             // A null property leaves the stored attribute as it is, so a partial card object never
-            // blanks out values already saved. datereg is never written here.
+            // blanks out values already saved. SetAttribute adds an attribute that a node from an
+            // older file lacks. datereg is never written here.
             if (card.Serial != null)
-                newDevice.Attributes[A_SN].Value = card.Serial; 
+                newDevice.SetAttribute(A_SN, card.Serial); 
 
             if (card.Name != null)
-                newDevice.Attributes[A_NAME].Value = card.Name; 
+                newDevice.SetAttribute(A_NAME, card.Name); 
 
             if (card.Version != null)
-                newDevice.Attributes[A_VER].Value = card.Version; 
+                newDevice.SetAttribute(A_VER, card.Version); 
 
             if (card.ServerVersion != null)
-                newDevice.Attributes[A_SRVVER].Value = card.ServerVersion;
+                newDevice.SetAttribute(A_SRVVER, card.ServerVersion);
 
             if (card.RegistrationStatus != null)
-                newDevice.Attributes[A_ISREG].Value = card.RegistrationStatus;
+                newDevice.SetAttribute(A_ISREG, card.RegistrationStatus);
 
             if (card.FileName != null)
-                newDevice.Attributes[A_FILE].Value = card.FileName;
+                newDevice.SetAttribute(A_FILE, card.FileName);
 
             if (card.UnlockCode != null)
-                newDevice.Attributes[A_CODEREG].Value = card.UnlockCode;
+                newDevice.SetAttribute(A_CODEREG, card.UnlockCode);
 
             if (card.Language != null)
-                newDevice.Attributes[A_LANG].Value = card.Language;
+                newDevice.SetAttribute(A_LANG, card.Language);
 
             if (card.Brand != null)
-                newDevice.Attributes[A_BRAND].Value = card.Brand; 
+                newDevice.SetAttribute(A_BRAND, card.Brand); 
 
 		}
 
@@ -219,46 +220,46 @@ namespace UpAndGo
         {
             // Only the first REGDATA found anywhere below the root is updated. Any others are left
             // alone.
-            XmlNode regData = DocumentElement.SelectSingleNode("descendant::"+N_REGDATA);
+            XmlElement regData = (XmlElement)DocumentElement.SelectSingleNode("descendant::"+N_REGDATA);
 
             // find registration data in xml and update it
             if (regData == null) 
-                regData = NewRegDataNode();
+                regData = (XmlElement)NewRegDataNode();
 
-            // A null field keeps the stored value, and an empty string clears it. The indexers
-            // below need every attribute present, just as NewRegDataNode creates them.
+            // A null field keeps the stored value, and an empty string clears it. An attribute
+            // missing from a node written by an older version is added.
             if (data.Garage != null)
-                regData.Attributes[A_GARAGE].Value = data.Garage; 
+                regData.SetAttribute(A_GARAGE, data.Garage); 
 
             if (data.Vat != null)
-                regData.Attributes[A_VAT].Value = data.Vat; 
+                regData.SetAttribute(A_VAT, data.Vat); 
 
             if (data.Address != null)
-                regData.Attributes[A_ADDRESS].Value = data.Address; 
+                regData.SetAttribute(A_ADDRESS, data.Address); 
 
             if (data.City != null)
-                regData.Attributes[A_CITY].Value = data.City;
+                regData.SetAttribute(A_CITY, data.City);
 
             if (data.Postcode != null)
-                regData.Attributes[A_POSTCODE].Value = data.Postcode;
+                regData.SetAttribute(A_POSTCODE, data.Postcode);
 
             if (data.State != null)
-                regData.Attributes[A_STATE].Value = data.State;
+                regData.SetAttribute(A_STATE, data.State);
 
             if (data.District != null)
-                regData.Attributes[A_DISTRICT].Value = data.District;
+                regData.SetAttribute(A_DISTRICT, data.District);
 
             if (data.Phone != null)
-                regData.Attributes[A_PHONE].Value = data.Phone;
+                regData.SetAttribute(A_PHONE, data.Phone);
 
             if (data.Mail != null)
-                regData.Attributes[A_MAIL].Value = data.Mail;
+                regData.SetAttribute(A_MAIL, data.Mail);
 
             if (data.WebSite!= null)
-                regData.Attributes[A_WEBSITE].Value = data.WebSite;
+                regData.SetAttribute(A_WEBSITE, data.WebSite);
 
             if (data.CodeReg != null)
-                regData.Attributes[A_CODEREG].Value = data.CodeReg;
+                regData.SetAttribute(A_CODEREG, data.CodeReg);
         }
 
         /// <summary>
@@ -277,8 +278,7 @@ namespace UpAndGo
         }
 
         /// <summary>
-        /// Adds a DEVICE with every attribute present but empty, so the attribute indexers in
-        /// SaveDevice do not return null.
+        /// Adds a DEVICE with every attribute present but empty.
         /// </summary>
         XmlNode NewDeviceNode()
         {
@@ -322,8 +322,7 @@ namespace UpAndGo
         }
 
         /// <summary>
-        /// Appends a REGDATA with all eleven attributes empty, so each indexer in SaveRegData finds
-        /// an attribute.
+        /// Appends a REGDATA with all eleven attributes empty.
         /// </summary>
         XmlNode NewRegDataNode()
         {
