@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Utility;
 using Xunit;
@@ -148,6 +149,44 @@ public class DownloadTests
             download.DownloadHttpFiles();
             Assert.True(error);
             Assert.Equal(1, download.ReturnCode);
+        }
+    }
+
+    [Fact]
+    public void ADownloadCutOffIsResumedOnTheNextCall()
+    {
+        TcpListener cut = new TcpListener(IPAddress.Loopback, 0);
+        cut.Start();
+        new Thread(() =>
+        {
+            // Answers the size request, then breaks the ranged download off with a reset.
+            for (int i = 0; i < 2; i++)
+                using (Socket socket = cut.AcceptSocket())
+                {
+                    socket.Receive(new byte[4096]);
+                    socket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nConnection: close\r\nContent-Length: " + Content.Length + "\r\n\r\n"));
+                    socket.Send(Content, 40000, SocketFlags.None);
+                    Thread.Sleep(300);
+                    socket.LingerState = new LingerOption(true, 0);
+                }
+        }) { IsBackground = true }.Start();
+        BBDownload download = new BBDownload
+        {
+            RemoteHost = "http://127.0.0.1:" + ((IPEndPoint)cut.LocalEndpoint).Port, LocalFolder = TestSupport.TempDir() + "/",
+            RemoteFolders = new[] { "maps" }, RemoteFiles = new[] { "map.img" }, ServerVersion = new[] { "5" }
+        };
+        download.DownloadHttpFiles();
+        Assert.Equal(1, download.ReturnCode);
+        cut.Stop();
+
+        using (FileServer server = new FileServer())
+        {
+            server.Files["/maps/map.img"] = Content;
+            download.RemoteHost = server.Url;
+            download.DownloadHttpFiles();
+            Assert.Equal(0, download.ReturnCode);
+            Assert.Equal(new[] { "bytes=40000-" }, server.Ranges);
+            Assert.Equal(Content, File.ReadAllBytes(download.LocalFolder + "map.5.000"));
         }
     }
 }

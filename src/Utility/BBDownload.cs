@@ -179,10 +179,10 @@ namespace Utility
 			{
 				for(int i=0; i<_remoteFiles.Length; i++)
 				{					
-					// The text after the last dot is replaced everywhere it occurs in the name.
-					// For example, "map.img" with server version "5" becomes "map.5.000".
+					// The text after the last dot is replaced. For example, "map.img" with server
+					// version "5" becomes "map.5.000".
 					string ext = _remoteFiles[i].Substring(_remoteFiles[i].LastIndexOf(".")+1);
-					string LocalFile = _localFolder + _remoteFiles[i].Replace(ext, _srvVersion[i]+".000");
+					string LocalFile = _localFolder + _remoteFiles[i].Remove(_remoteFiles[i].Length - ext.Length) + _srvVersion[i]+".000";
 
 					long lFilePos = 0;
 					if (System.IO.File.Exists(LocalFile)) 
@@ -276,14 +276,14 @@ namespace Utility
 					TransferError();
 			}
 
-			// These lines only clear the references. Streams still open after an exception are not
-			// closed here.
+			// Streams still open after an exception are closed here, so the local file can be
+			// resumed later.
 			if(WebRsp != null)
-				WebRsp = null;
+				WebRsp.Close();
 			if(LocalFileStream != null)
-				LocalFileStream = null;
+				LocalFileStream.Close();
 			if(WebStream != null)
-				WebStream = null;
+				WebStream.Close();
 		}
 		#endregion
 

@@ -19,12 +19,20 @@ namespace Utility
 		/// </summary>
 		~Database()
 		{
-			if (null != _tran)
-				_tran.Rollback();
-			_tran = null;
-			if (null != _conn)
-				_conn.Close();
-			_conn = null;
+			// The transaction and connection may already be finalized: an exception here would
+			// end the process, so it is ignored.
+			try
+			{
+				if (null != _tran)
+					_tran.Rollback();
+				_tran = null;
+				if (null != _conn)
+					_conn.Close();
+				_conn = null;
+			}
+			catch
+			{
+			}
 		}
 
 		private string _strConn;
@@ -51,7 +59,7 @@ namespace Utility
 
 		/// <summary>
 		/// Returns true when there is no transaction. The transaction is dropped whether the commit
-		/// succeeds or fails.
+		/// succeeds or fails; a failed one is rolled back, so the connection can start another.
 		/// </summary>
 		public bool StopTransaction()
 		{
@@ -63,6 +71,13 @@ namespace Utility
 				}
 				catch
 				{
+					try
+					{
+						_tran.Rollback();
+					}
+					catch
+					{
+					}
 					_tran = null;
 					return false;
 				}
@@ -117,7 +132,7 @@ namespace Utility
 				command.Parameters.Add(new FbParameter("SISTEMA", system));
 				command.Parameters.Add(new FbParameter("ID_ENGINE", idEng));
 				command.Parameters.Add(new FbParameter("PROPRIETARIO", ""));
-				command.Parameters.Add(new FbParameter("KM", FbDbType.Array));
+				command.Parameters.Add(new FbParameter("KM", FbDbType.Integer));
 				FbDataReader reader = command.ExecuteReader();
 				int affected = reader.RecordsAffected;
 				reader.Close();

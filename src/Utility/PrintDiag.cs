@@ -345,7 +345,8 @@ namespace Utility
             if (ToPrint())
                 WriteErrorsTitle(ClassGetText.gt.@_("Errors"), ClassGetText.gt.@_("Type"));
             _prn2++;
-            if (NextPage()) return;
+            // After the last item no page break is asked for, so no blank page follows it.
+            if (_printData.Errors.Count > 0 && NextPage()) return;
 
             //foreach errore da stampare
             foreach (PrintData.BBError currErr in _printData.Errors)
@@ -353,7 +354,7 @@ namespace Utility
                 if (ToPrint())
                     WriteErrorLine(currErr.Description, currErr.Type);
                 _prn2++;
-                if (NextPage()) return;
+                if (currErr != _printData.Errors[_printData.Errors.Count - 1] && NextPage()) return;
             }
             #endregion
         }
@@ -392,7 +393,8 @@ namespace Utility
             float x = _e.Graphics.MeasureString(numPage, _printFont).Width;
             // Drawn at _marginBottom, so the page number sits in the bottom margin below the
             // content area, right-aligned to the right edge.
-            _e.Graphics.DrawString(numPage, _printFont, Brushes.Black, _marginRight - x, _marginBottom, new StringFormat());
+            using (StringFormat format = new StringFormat())
+                _e.Graphics.DrawString(numPage, _printFont, Brushes.Black, _marginRight - x, _marginBottom, format);
         }
 
         private void WriteHeader()
@@ -413,6 +415,8 @@ namespace Utility
             // The logo is drawn 5 units below the top, and the next row starts 50 units below the
             // logo.
             _yPos += logo.Height + 50;
+            // Each resource read gives a new image.
+            logo.Dispose();
 
             _prn1++;
         }
@@ -421,7 +425,8 @@ namespace Utility
         {
             DrawEmptyLine();
 
-            WriteGridText(new string[] { title }, new Font(FONT_TYPE, FONT_SIZE, FontStyle.Bold));
+            using (Font font = new Font(FONT_TYPE, FONT_SIZE, FontStyle.Bold))
+                WriteGridText(new string[] { title }, font);
 
             DrawSeparator();
             _prn1++;
@@ -431,7 +436,8 @@ namespace Utility
         {
             DrawEmptyLine();
 
-            WriteCustomGridText(new string[] { paramTxt, valTxt, minTxt, MaxTxt }, new int[] { COL_PAR1, COL_PAR2, COL_PAR2, COL_PAR2 }, new Font(FONT_TYPE, 10f, FontStyle.Bold));
+            using (Font font = new Font(FONT_TYPE, 10f, FontStyle.Bold))
+                WriteCustomGridText(new string[] { paramTxt, valTxt, minTxt, MaxTxt }, new int[] { COL_PAR1, COL_PAR2, COL_PAR2, COL_PAR2 }, font);
 
             DrawSeparator();
             _prn1++;
@@ -441,7 +447,8 @@ namespace Utility
         {
             DrawEmptyLine();
 
-            WriteCustomGridText(new string[] { errTxt, typeTxt }, new int[] { COL_ERR1, COL_ERR2 }, new Font(FONT_TYPE, 10f, FontStyle.Bold));
+            using (Font font = new Font(FONT_TYPE, 10f, FontStyle.Bold))
+                WriteCustomGridText(new string[] { errTxt, typeTxt }, new int[] { COL_ERR1, COL_ERR2 }, font);
 
             DrawSeparator();
             _prn1++;
@@ -510,7 +517,8 @@ namespace Utility
 
             for (int i = 0; i < text.Length; i++)
             {
-                _e.Graphics.DrawString(text[i], font, Brushes.Black, MARGIN_LEFT + (i * colWidth), _yPos, new StringFormat());
+                using (StringFormat format = new StringFormat())
+                    _e.Graphics.DrawString(text[i], font, Brushes.Black, MARGIN_LEFT + (i * colWidth), _yPos, format);
             }
 
             _rowHeight = font.GetHeight(_e.Graphics);
@@ -537,7 +545,8 @@ namespace Utility
 
             for (int i = 0; i < text.Length; i++)
             {
-                _e.Graphics.DrawString(text[i], font, Brushes.Black, x, _yPos, new StringFormat());
+                using (StringFormat format = new StringFormat())
+                    _e.Graphics.DrawString(text[i], font, Brushes.Black, x, _yPos, format);
                 x += colWidth[i];
             }
 
@@ -559,7 +568,7 @@ namespace Utility
         {
             // A separator takes 8 units in total, with the line in the middle.
             _yPos += 4;
-            _e.Graphics.DrawLine(new Pen(Color.Black, 1f), MARGIN_LEFT, _yPos, _marginRight, _yPos);
+            _e.Graphics.DrawLine(Pens.Black, MARGIN_LEFT, _yPos, _marginRight, _yPos);
             _yPos += 4;
         }
 
