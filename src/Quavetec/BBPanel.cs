@@ -32,9 +32,12 @@ namespace Quavetec
 		/// <param name="pe"></param>
 		protected override void OnPaint(PaintEventArgs pe)
 		{
+			// Raises the Paint event.
+			base.OnPaint(pe);
 			// Width and height are reduced by one so the right and bottom edges fall inside the
 			// panel.
-			pe.Graphics.DrawRectangle(new Pen(_borderColor),0,0,Bounds.Width-1,Bounds.Height-1);
+			using (Pen pen = new Pen(_borderColor))
+				pe.Graphics.DrawRectangle(pen,0,0,Bounds.Width-1,Bounds.Height-1);
 		}
 	}
 }

@@ -175,9 +175,9 @@ namespace Quavetec
 			TabPage tabPage = TabPages[e.Index];
 			Rectangle tabBounds = GetTabRect(e.Index);
 
-			// Only the exact Selected state gets the red-on-grey look; a selected item with other
-			// flags combined, such as focus, draws as unselected.
-			if (e.State == DrawItemState.Selected)
+			// The selected item gets the red-on-grey look, also with other flags combined, such as
+			// focus.
+			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
 				textBrush = new SolidBrush(Color.Red);
 				g.FillRectangle(Brushes.Gray,e.Bounds);
@@ -188,22 +188,24 @@ namespace Quavetec
 				e.DrawBackground();
 			}
 
-			// Font, brush and string formats are created on every draw and never disposed.
+			// Font, brush and string format are created on every draw and disposed at its end.
 			Font tabFont = new Font("Verdana", 10, FontStyle.Bold, GraphicsUnit.Pixel); 
 
 			// Ft draw the image if exists
 			if (tabPage.ImageIndex >= 0 && this.ImageList != null && this.ImageList.Images.Count > tabPage.ImageIndex)
 			{
-				// The image is always drawn at the control's top-left corner, not inside the tab
-				// bounds.
-				g.DrawImage(this.ImageList.Images[tabPage.ImageIndex], new Point(0, 0));
+				// The image is drawn at the top-left corner of its own tab.
+				g.DrawImage(this.ImageList.Images[tabPage.ImageIndex], tabBounds.Location);
 			}
 
 			// Ft draw the text for the tabitem
 			StringFormat stringFormat = new StringFormat();
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			g.DrawString(tabPage.Text, tabFont, textBrush, tabBounds, new StringFormat(stringFormat));
+			g.DrawString(tabPage.Text, tabFont, textBrush, tabBounds, stringFormat);
+			stringFormat.Dispose();
+			tabFont.Dispose();
+			textBrush.Dispose();
 		}
 
 		#region Properties
