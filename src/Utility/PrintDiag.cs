@@ -61,13 +61,13 @@ namespace Utility
         //variabili di stato del PrintPage
         private PrintPageEventArgs _e;
         private int _pageIndex = 0;
-        private int _prn1 = 0; // numero di elemento della stampa in corso
+        private int _printedItems = 0; // numero di elemento della stampa in corso
         /// <summary>
         /// Skipped items draw nothing and leave _yPos alone, so NextPage cannot fire while the pass
-        /// catches up to _prn1. For example, if a page broke after 9 items, the next pass skips
-        /// items 0-8 and resumes at item 9.
+        /// catches up to _printedItems. For example, if a page broke after 9 items, the next pass
+        /// skips items 0-8 and resumes at item 9.
         /// </summary>
-        private int _prn2 = 0; // numero di elemento in corso durante l'impaginazione
+        private int _itemIndex = 0; // numero di elemento in corso durante l'impaginazione
 
         //bordi della pagina
         private int _marginLeft;
@@ -133,19 +133,19 @@ namespace Utility
 
         /// <summary>
         /// Runs before every render, so printing from the preview starts again from page 1. Without
-        /// this reset, _prn1 would already be past the last item.
+        /// this reset, _printedItems would already be past the last item.
         /// </summary>
         void _printDoc_BeginPrint(object sender, PrintEventArgs e)
         {
             _pageIndex = 0;
-            _prn1 = _prn2 = 0;
+            _printedItems = _itemIndex = 0;
         }
 
         /// <summary>
         /// Items are numbered in the order they are visited. Each one follows the same pattern:
-        /// ToPrint, a Write call, then _prn2++ and NextPage. Every Write must raise _prn1 exactly
-        /// once, or a later page repeats or drops items. The collections must not change between
-        /// pages.
+        /// ToPrint, a Write call, then _itemIndex++ and NextPage. Every Write must raise
+        /// _printedItems exactly once, or a later page repeats or drops items. The collections must
+        /// not change between pages.
         /// </summary>
         void _printDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -173,134 +173,134 @@ namespace Utility
                 WriteHeader();
 
             //next 1
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             #region info AboutTxt
 
             if (ToPrint())
-                WriteSectionTitle(ClassGetText.gt.@_("About"));
+                WriteSectionTitle(gt._("About"));
 
             //next 2
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteAboutLine(ClassGetText.gt.@_("Version"), _printData.About.SWVersion);
+                WriteAboutLine(gt._("Version"), _printData.About.SWVersion);
 
             //next 3
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteAboutLine(ClassGetText.gt.@_("Serial number"), _printData.About.SerialNumber);
+                WriteAboutLine(gt._("Serial number"), _printData.About.SerialNumber);
 
             //next 4
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteAboutLine(ClassGetText.gt.@_("Hardware"), _printData.About.HWVersion);
+                WriteAboutLine(gt._("Hardware"), _printData.About.HWVersion);
             #endregion
 
             #region info Garage
             //next 5
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteSectionTitle(ClassGetText.gt.@_("Garage"));
+                WriteSectionTitle(gt._("Garage"));
 
             //next 6
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteGarageLine(ClassGetText.gt.@_("Name"), _printData.Garage.Ras);
+                WriteGarageLine(gt._("Name"), _printData.Garage.Ras);
 
             //next 7
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteGarageLine(ClassGetText.gt.@_("VAT no."), _printData.Garage.Vat);
+                WriteGarageLine(gt._("VAT no."), _printData.Garage.Vat);
 
             //next 8
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteGarageLine(ClassGetText.gt.@_("Address"), _printData.Garage.Address);
+                WriteGarageLine(gt._("Address"), _printData.Garage.Address);
 
             //next 9
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteGarageLine(ClassGetText.gt.@_("City"), _printData.Garage.Postcode + ", " + _printData.Garage.City);
+                WriteGarageLine(gt._("City"), _printData.Garage.Postcode + ", " + _printData.Garage.City);
 
             //next 10
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteGarageLine(ClassGetText.gt.@_("Phone"), _printData.Garage.Phone);
+                WriteGarageLine(gt._("Phone"), _printData.Garage.Phone);
 
             //next 11
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteGarageLine(ClassGetText.gt.@_("Mail"), _printData.Garage.Mail);
+                WriteGarageLine(gt._("Mail"), _printData.Garage.Mail);
             #endregion
 
             #region info Vehicle
             //next 12
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteSectionTitle(ClassGetText.gt.@_("Vehicle"));
+                WriteSectionTitle(gt._("Vehicle"));
 
             //next 13
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("Plate"), _printData.Vehicle.Plate);
+                WriteVehicleLine(gt._("Plate"), _printData.Vehicle.Plate);
 
             //next 14
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("Maker"), _printData.Vehicle.Maker);
+                WriteVehicleLine(gt._("Maker"), _printData.Vehicle.Maker);
 
             //next 15
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("Model"), _printData.Vehicle.Model);
+                WriteVehicleLine(gt._("Model"), _printData.Vehicle.Model);
 
             //next 16
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("Version"), _printData.Vehicle.Version);
+                WriteVehicleLine(gt._("Version"), _printData.Vehicle.Version);
 
             //next 17
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("Type"), _printData.Vehicle.Type);
+                WriteVehicleLine(gt._("Type"), _printData.Vehicle.Type);
 
             //next 18
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("System"), _printData.Vehicle.System);
+                WriteVehicleLine(gt._("System"), _printData.Vehicle.System);
 
             //next 19
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteVehicleLine(ClassGetText.gt.@_("ID"), _printData.Vehicle.ID);
+                WriteVehicleLine(gt._("ID"), _printData.Vehicle.ID);
             #endregion
 
             #region info Ecu
             //next 20
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
             if (ToPrint())
-                WriteSectionTitle(ClassGetText.gt.@_("Ecu info"));
+                WriteSectionTitle(gt._("Ecu info"));
 
-            _prn2++;
+            _itemIndex++;
             if (NextPage()) return;
 
             //foreach vehicle_data che riguarda l'ecu -> il numero di righe è variabile
@@ -308,7 +308,7 @@ namespace Utility
             {
                 if (ToPrint())
                     WriteEcuInfoLine(info.Name, info.Value);
-                _prn2++;
+                _itemIndex++;
                 if (NextPage()) return;
             }
             #endregion
@@ -316,9 +316,9 @@ namespace Utility
             #region info Params
             //next 21
             if (ToPrint())
-                WriteParametersTitle(ClassGetText.gt.@_("Live data"), ClassGetText.gt.@_("Value"), 
-                    ClassGetText.gt.@_("Min"), ClassGetText.gt.@_("Max"));
-            _prn2++;
+                WriteParametersTitle(gt._("Live data"), gt._("Value"), 
+                    gt._("Min"), gt._("Max"));
+            _itemIndex++;
             if (NextPage()) return;
 
             //foreach parameter_data da stampare
@@ -335,7 +335,7 @@ namespace Utility
                     else
                         WriteParameterLine(par.Description, val, par.MinValue.ToString(), par.MaxValue.ToString());
                 }
-                _prn2++;
+                _itemIndex++;
                 if (NextPage()) return;
             }
             #endregion
@@ -343,8 +343,8 @@ namespace Utility
             #region info Errors
             //next 22
             if (ToPrint())
-                WriteErrorsTitle(ClassGetText.gt.@_("Errors"), ClassGetText.gt.@_("Type"));
-            _prn2++;
+                WriteErrorsTitle(gt._("Errors"), gt._("Type"));
+            _itemIndex++;
             // After the last item no page break is asked for, so no blank page follows it.
             if (_printData.Errors.Count > 0 && NextPage()) return;
 
@@ -353,7 +353,7 @@ namespace Utility
             {
                 if (ToPrint())
                     WriteErrorLine(currErr.Description, currErr.Type);
-                _prn2++;
+                _itemIndex++;
                 if (currErr != _printData.Errors[_printData.Errors.Count - 1] && NextPage()) return;
             }
             #endregion
@@ -365,7 +365,7 @@ namespace Utility
         /// <returns>True se il contenuto della pagina è da stampare</returns>
         private bool ToPrint()
         {
-            return (_prn1 <= _prn2);
+            return (_printedItems <= _itemIndex);
         }
 
         /// <summary>
@@ -376,12 +376,12 @@ namespace Utility
         {
             // Breaks once less than two rows of the last used height remain. With _marginBottom
             // 1060 and a 16-unit row, the break comes as soon as _yPos reaches 1028. Resetting
-            // _prn2 makes the next pass count again from the first item.
+            // _itemIndex makes the next pass count again from the first item.
             if (_yPos >= _marginBottom - (2 * _rowHeight))
             {
                 _e.HasMorePages = true;
                 _pageIndex++;
-                _prn2 = 0;
+                _itemIndex = 0;
                 return true;
             }
             return false;
@@ -389,7 +389,7 @@ namespace Utility
 
         private void WritePageNumber()
         {
-            string numPage = ClassGetText.gt.@_("Page") + " " + (_pageIndex + 1).ToString();
+            string numPage = gt._("Page") + " " + (_pageIndex + 1).ToString();
             float x = _e.Graphics.MeasureString(numPage, _printFont).Width;
             // Drawn at _marginBottom, so the page number sits in the bottom margin below the
             // content area, right-aligned to the right edge.
@@ -418,7 +418,7 @@ namespace Utility
             // Each resource read gives a new image.
             logo.Dispose();
 
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteSectionTitle(string title)
@@ -429,59 +429,59 @@ namespace Utility
                 WriteGridText(new string[] { title }, font);
 
             DrawSeparator();
-            _prn1++;
+            _printedItems++;
         }
 
-        private void WriteParametersTitle(string paramTxt, string valTxt, string minTxt, string MaxTxt)
+        private void WriteParametersTitle(string paramTxt, string valTxt, string minTxt, string maxTxt)
         {
             DrawEmptyLine();
 
-            using (Font font = new Font(FONT_TYPE, 10f, FontStyle.Bold))
-                WriteCustomGridText(new string[] { paramTxt, valTxt, minTxt, MaxTxt }, new int[] { COL_PAR1, COL_PAR2, COL_PAR2, COL_PAR2 }, font);
+            using (Font font = new Font(FONT_TYPE, FONT_SIZE, FontStyle.Bold))
+                WriteCustomGridText(new string[] { paramTxt, valTxt, minTxt, maxTxt }, new int[] { COL_PAR1, COL_PAR2, COL_PAR2, COL_PAR2 }, font);
 
             DrawSeparator();
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteErrorsTitle(string errTxt, string typeTxt)
         {
             DrawEmptyLine();
 
-            using (Font font = new Font(FONT_TYPE, 10f, FontStyle.Bold))
+            using (Font font = new Font(FONT_TYPE, FONT_SIZE, FontStyle.Bold))
                 WriteCustomGridText(new string[] { errTxt, typeTxt }, new int[] { COL_ERR1, COL_ERR2 }, font);
 
             DrawSeparator();
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteGarageLine(string title, string value)
         {
             WriteCustomGridText(new string[] { title, value }, new int[] { COL_GARAGE1, COL_GARAGE2 });
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteParameterLine(string paramName, string value, string valMin, string valMax)
         {
             WriteCustomGridText(new string[] { paramName, value, valMin, valMax }, new int[] { COL_PAR1, COL_PAR2, COL_PAR2, COL_PAR2 });
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteAboutLine(string title, string value)
         {
             WriteCustomGridText(new string[] { title, value }, new int[] { COL_ABOUT1, COL_ABOUT2 });
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteVehicleLine(string title, string value)
         {
             WriteCustomGridText(new string[] { title, value }, new int[] { COL_VEHICLE1, COL_VEHICLE2 });
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteEcuInfoLine(string title, string value)
         {
             WriteCustomGridText(new string[] { title, value }, new int[] { COL_INFO1, COL_INFO2 });
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteErrorLine(string errName, string type)
@@ -489,11 +489,11 @@ namespace Utility
             // Codes "1" to "3" become translated labels. Code "4" prefixes the name with "--" and
             // leaves the type blank. Any other code is printed as it is.
             if (type == "1")
-                type = ClassGetText.gt.@_("Present");
+                type = gt._("Present");
             else if (type == "2")
-                type = ClassGetText.gt.@_("Stored");
+                type = gt._("Stored");
             else if (type == "3")
-                type = ClassGetText.gt.@_("Present stored");
+                type = gt._("Present stored");
             else if (type == "4")
             {
                 errName = "--" + errName;
@@ -501,7 +501,7 @@ namespace Utility
             }
 
             WriteCustomGridText(new string[] { errName, type }, new int[] { COL_ERR1, COL_ERR2 });
-            _prn1++;
+            _printedItems++;
         }
 
         private void WriteLine(string text)
