@@ -63,7 +63,7 @@ namespace UpAndGo
             // Settings.Translation.
             Settings = new XmlSettings(PATH_DIR_SAVE + EXTRA_FOLDER + FILE_APP_CFG);
             CurrentCard = new RemovableMedia();
-            PATH_DB = PATH_DIR_SAVE + EXTRA_FOLDER + (@"\upandgo.fdb");
+            PATH_DB = PATH_DIR_SAVE + EXTRA_FOLDER + @"\upandgo.fdb";
             STR_CONN = @"ServerType=1;User=SYSDBA;Password=masterkey;Dialect=3;Database=" + PATH_DB;
             // This runs last because it needs both PATH_DIR_SAVE and Settings.
             SetTranslations();
@@ -225,8 +225,8 @@ namespace UpAndGo
         {
             // Any open message is closed first so the yes/no dialog does not stack on top of it.
             CloseMessage();
-            using (FormMessage msg_ = new FormMessage(msg, FormMessage.Mode.ButtonOkNo))
-                return msg_.ShowDialog();
+            using (FormMessage form = new FormMessage(msg, FormMessage.Mode.ButtonOkNo))
+                return form.ShowDialog();
         }
         /// <summary>
         /// Gets the first fast programmed drive or -1 if none

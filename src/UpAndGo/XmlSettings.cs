@@ -174,41 +174,41 @@ namespace UpAndGo
 
             // The serial is the key: a card already in the file has its node updated in place, and
             // only an unknown serial appends a new DEVICE.
-            XmlElement newDevice = (XmlElement)FindDeviceNode(card.Serial);
+            XmlElement deviceNode = (XmlElement)FindDeviceNode(card.Serial);
 
             // find device in xml and update it
-            if (newDevice == null) 
-                newDevice = (XmlElement)NewDeviceNode();
+            if (deviceNode == null) 
+                deviceNode = (XmlElement)NewDeviceNode();
 
             // A null property leaves the stored attribute as it is, so a partial card object never
             // blanks out values already saved. SetAttribute adds an attribute that a node from an
             // older file lacks. datereg is never written here.
             if (card.Serial != null)
-                newDevice.SetAttribute(A_SN, card.Serial); 
+                deviceNode.SetAttribute(A_SN, card.Serial); 
 
             if (card.Name != null)
-                newDevice.SetAttribute(A_NAME, card.Name); 
+                deviceNode.SetAttribute(A_NAME, card.Name); 
 
             if (card.Version != null)
-                newDevice.SetAttribute(A_VER, card.Version); 
+                deviceNode.SetAttribute(A_VER, card.Version); 
 
             if (card.ServerVersion != null)
-                newDevice.SetAttribute(A_SRVVER, card.ServerVersion);
+                deviceNode.SetAttribute(A_SRVVER, card.ServerVersion);
 
             if (card.RegistrationStatus != null)
-                newDevice.SetAttribute(A_ISREG, card.RegistrationStatus);
+                deviceNode.SetAttribute(A_ISREG, card.RegistrationStatus);
 
             if (card.FileName != null)
-                newDevice.SetAttribute(A_FILE, card.FileName);
+                deviceNode.SetAttribute(A_FILE, card.FileName);
 
             if (card.UnlockCode != null)
-                newDevice.SetAttribute(A_CODEREG, card.UnlockCode);
+                deviceNode.SetAttribute(A_CODEREG, card.UnlockCode);
 
             if (card.Language != null)
-                newDevice.SetAttribute(A_LANG, card.Language);
+                deviceNode.SetAttribute(A_LANG, card.Language);
 
             if (card.Brand != null)
-                newDevice.SetAttribute(A_BRAND, card.Brand); 
+                deviceNode.SetAttribute(A_BRAND, card.Brand); 
 
 		}
 
@@ -370,20 +370,20 @@ namespace UpAndGo
 
             if (sdcard != null && !String.IsNullOrEmpty(sdcard.Serial))
             {
-                XmlNode newDevice = FindDeviceNode(sdcard.Serial);
+                XmlNode deviceNode = FindDeviceNode(sdcard.Serial);
 
-                if (newDevice != null)
+                if (deviceNode != null)
                 {
-                    dev.Serial = (newDevice.Attributes[A_SN] == null) ? "" : newDevice.Attributes[A_SN].InnerText;
-                    dev.Name = (newDevice.Attributes[A_NAME] == null) ? "" : newDevice.Attributes[A_NAME].InnerText;
-                    dev.Version = (newDevice.Attributes[A_VER] == null) ? "" : newDevice.Attributes[A_VER].InnerText;
-                    dev.SrvVersion = (newDevice.Attributes[A_SRVVER] == null) ? "" : newDevice.Attributes[A_SRVVER].InnerText;
-                    dev.FilePath = (newDevice.Attributes[A_FILE] == null) ? "" : newDevice.Attributes[A_FILE].InnerText;
-                    dev.IsReg = (newDevice.Attributes[A_ISREG] == null) ? "" : newDevice.Attributes[A_ISREG].InnerText;
-                    dev.DateReg = (newDevice.Attributes[A_DATEREG] == null) ? "" : newDevice.Attributes[A_DATEREG].InnerText;
-                    dev.CodeReg = (newDevice.Attributes[A_CODEREG] == null) ? "" : newDevice.Attributes[A_CODEREG].InnerText;
-                    dev.Language = (newDevice.Attributes[A_LANG] == null) ? "" : newDevice.Attributes[A_LANG].InnerText;
-                    dev.Brand = (newDevice.Attributes[A_BRAND] == null) ? "" : newDevice.Attributes[A_BRAND].InnerText;
+                    dev.Serial = (deviceNode.Attributes[A_SN] == null) ? "" : deviceNode.Attributes[A_SN].InnerText;
+                    dev.Name = (deviceNode.Attributes[A_NAME] == null) ? "" : deviceNode.Attributes[A_NAME].InnerText;
+                    dev.Version = (deviceNode.Attributes[A_VER] == null) ? "" : deviceNode.Attributes[A_VER].InnerText;
+                    dev.SrvVersion = (deviceNode.Attributes[A_SRVVER] == null) ? "" : deviceNode.Attributes[A_SRVVER].InnerText;
+                    dev.FilePath = (deviceNode.Attributes[A_FILE] == null) ? "" : deviceNode.Attributes[A_FILE].InnerText;
+                    dev.IsReg = (deviceNode.Attributes[A_ISREG] == null) ? "" : deviceNode.Attributes[A_ISREG].InnerText;
+                    dev.DateReg = (deviceNode.Attributes[A_DATEREG] == null) ? "" : deviceNode.Attributes[A_DATEREG].InnerText;
+                    dev.CodeReg = (deviceNode.Attributes[A_CODEREG] == null) ? "" : deviceNode.Attributes[A_CODEREG].InnerText;
+                    dev.Language = (deviceNode.Attributes[A_LANG] == null) ? "" : deviceNode.Attributes[A_LANG].InnerText;
+                    dev.Brand = (deviceNode.Attributes[A_BRAND] == null) ? "" : deviceNode.Attributes[A_BRAND].InnerText;
 
                     // need to recheck code
                     if (String.IsNullOrEmpty(dev.CodeReg) && dev.IsReg == Device.Registered)

@@ -182,11 +182,11 @@ namespace Utility
 					// The text after the last dot is replaced. For example, "map.img" with server
 					// version "5" becomes "map.5.000".
 					string ext = _remoteFiles[i].Substring(_remoteFiles[i].LastIndexOf(".")+1);
-					string LocalFile = _localFolder + _remoteFiles[i].Remove(_remoteFiles[i].Length - ext.Length) + _srvVersion[i]+".000";
+					string LocalFilePath = _localFolder + _remoteFiles[i].Remove(_remoteFiles[i].Length - ext.Length) + _srvVersion[i]+".000";
 
 					long lFilePos = 0;
-					if (System.IO.File.Exists(LocalFile)) 
-						lFilePos = new System.IO.FileInfo(LocalFile).Length;
+					if (System.IO.File.Exists(LocalFilePath)) 
+						lFilePos = new System.IO.FileInfo(LocalFilePath).Length;
 
 					// Convert.ToInt32 throws above about 2 GB, so only smaller partial files can
 					// be resumed. The exception lands in the catch below.
@@ -220,11 +220,11 @@ namespace Utility
 						// Move pointer to the end of the file.
 						if (iStartPos == 0)
 						{
-							LocalFileStream = new System.IO.FileStream(LocalFile, FileMode.Create, FileAccess.Write, FileShare.None);
+							LocalFileStream = new System.IO.FileStream(LocalFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
 						}
 						else
 						{
-							LocalFileStream = new System.IO.FileStream(LocalFile, FileMode.Append, FileAccess.Write, FileShare.None);
+							LocalFileStream = new System.IO.FileStream(LocalFilePath, FileMode.Append, FileAccess.Write, FileShare.None);
 						}
 
 						// Here ContentLength is the size of the remaining range, not of the whole
@@ -250,7 +250,7 @@ namespace Utility
 					}
 
 					// check size are the same
-					FileInfo fileInfo = new System.IO.FileInfo(LocalFile);
+					FileInfo fileInfo = new System.IO.FileInfo(LocalFilePath);
 					// A local file already at or above the remote size skips the download, and it
 					// passes only when the sizes are equal. A larger leftover file aborts the
 					// whole batch.

@@ -8,7 +8,7 @@ namespace Utility
 		/// Builds "/Software/Files//SX{product}/SX{product}-{sub}-{language}", e.g. product "7",
 		/// sub "A", language "EN" gives "/Software/Files//SX7/SX7-A-EN".
 		/// </summary>
-		public static string GetFlashFilePath(string product, string sub_producr,
+		public static string GetFlashFilePath(string product, string sub_product,
 												string language)
 		{
 			string bin_name = "SX" + product + "/";
@@ -16,7 +16,7 @@ namespace Utility
 			bin_name += "SX" + product;
 
 			bin_name += "-";
-			bin_name += sub_producr;
+			bin_name += sub_product;
 
 			bin_name += "-";
 			bin_name += language;
