@@ -43,7 +43,7 @@ namespace Utility
 		public void StartTransaction()
 		{
 			if (null == _conn)
-				_conn = new FirebirdSql.Data.FirebirdClient.FbConnection(_strConn);
+				_conn = new FbConnection(_strConn);
 			if (_conn.State != ConnectionState.Open)
 			{
 				// Closing first resets a connection in any non-open state, so Open always starts
@@ -110,7 +110,7 @@ namespace Utility
 			try
 			{
 				if (null == _conn)
-					_conn = new FirebirdSql.Data.FirebirdClient.FbConnection(_strConn);
+					_conn = new FbConnection(_strConn);
 				FbCommand command = new FbCommand(strSQL, _conn);
 				if (null != _tran)
 					command.Transaction = _tran;
@@ -134,7 +134,6 @@ namespace Utility
 				command.Parameters.Add(new FbParameter("PROPRIETARIO", ""));
 				command.Parameters.Add(new FbParameter("KM", FbDbType.Integer));
 				FbDataReader reader = command.ExecuteReader();
-				int affected = reader.RecordsAffected;
 				reader.Close();
 				// Inside a transaction the connection stays open for the later commands and the
 				// commit.
@@ -142,9 +141,8 @@ namespace Utility
 					_conn.Close();
 				return true;
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				string s = e.Message;
 				return false;
 			}
 		}
@@ -155,7 +153,7 @@ namespace Utility
 			try
 			{
 				if (null == _conn)
-					_conn = new FirebirdSql.Data.FirebirdClient.FbConnection(_strConn);
+					_conn = new FbConnection(_strConn);
 				FbCommand command = new FbCommand(strSQL, _conn);
 				command.Parameters.Add(new FbParameter("@id", id));
 				if (null != _tran)
@@ -172,9 +170,8 @@ namespace Utility
 				// Returns false both when no row has this id and when the command fails.
 				return affected > 0;
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				string s = e.Message;
 				return false;
 			}
 		}
@@ -183,8 +180,7 @@ namespace Utility
 			try
 			{
 				if (null == _conn)
-					_conn = new FirebirdSql.Data.FirebirdClient.FbConnection(_strConn);
-				FbCommand cmd = new FbCommand(sql, _conn);
+					_conn = new FbConnection(_strConn);
 				if (_conn.State == ConnectionState.Closed)
 					_conn.Open();
 				DataSet data = new DataSet();
