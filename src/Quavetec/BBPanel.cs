@@ -21,7 +21,7 @@ namespace Quavetec
 			set
 			{
 				_borderColor = value;
-				UpdateStyles(); // update the entire job to draw the 
+				UpdateStyles(); // update the entire control to draw the 
 				// complete panel with color
 			}
 		}

@@ -18,7 +18,7 @@ namespace Quavetec
 		}	
 		#endregion
 		/// <summary>
-		/// Sets or gets the button space (ft space between buttons). 
+		/// Sets or gets the button space (the space between buttons). 
 		/// </summary>
 		[RefreshProperties(RefreshProperties.All)]
 		public int ButtonSpace
@@ -31,7 +31,7 @@ namespace Quavetec
 			{
 				m_ButtonSpace = value;
 				// Restyles the control so the new spacing takes effect.
-				UpdateStyles();	// update entire job
+				UpdateStyles();	// update entire control
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace Quavetec
 					// Hiding tabs forces multiline; showing them again leaves Multiline as it is.
 					Multiline = true;
 				}
-				UpdateStyles();	// update entire job
+				UpdateStyles();	// update entire control
 			}
 		}
 
@@ -191,14 +191,14 @@ namespace Quavetec
 			// Font, brush and string format are created on every draw and disposed at its end.
 			Font tabFont = new Font("Verdana", 10, FontStyle.Bold, GraphicsUnit.Pixel); 
 
-			// Ft draw the image if exists
+			// Draw the image if it exists
 			if (tabPage.ImageIndex >= 0 && this.ImageList != null && this.ImageList.Images.Count > tabPage.ImageIndex)
 			{
 				// The image is drawn at the top-left corner of its own tab.
 				g.DrawImage(this.ImageList.Images[tabPage.ImageIndex], tabBounds.Location);
 			}
 
-			// Ft draw the text for the tabitem
+			// Draw the text for the tabitem
 			StringFormat stringFormat = new StringFormat();
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Center;
