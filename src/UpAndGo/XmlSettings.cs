@@ -178,7 +178,7 @@ namespace UpAndGo
 
             // find device in xml and update it
             if (deviceNode == null) 
-                deviceNode = (XmlElement)NewDeviceNode();
+                deviceNode = NewDeviceNode();
 
             // A null property leaves the stored attribute as it is, so a partial card object never
             // blanks out values already saved. SetAttribute adds an attribute that a node from an
@@ -224,7 +224,7 @@ namespace UpAndGo
 
             // find registration data in xml and update it
             if (regData == null) 
-                regData = (XmlElement)NewRegDataNode();
+                regData = NewRegDataNode();
 
             // A null field keeps the stored value, and an empty string clears it. An attribute
             // missing from a node written by an older version is added.
@@ -280,7 +280,7 @@ namespace UpAndGo
         /// <summary>
         /// Adds a DEVICE with every attribute present but empty.
         /// </summary>
-        XmlNode NewDeviceNode()
+        XmlElement NewDeviceNode()
         {
             XmlElement newDevice = CreateElement(N_DEVICE);
 
@@ -324,7 +324,7 @@ namespace UpAndGo
         /// <summary>
         /// Appends a REGDATA with all eleven attributes empty.
         /// </summary>
-        XmlNode NewRegDataNode()
+        XmlElement NewRegDataNode()
         {
             XmlElement regData = CreateElement(N_REGDATA);
 
