@@ -133,8 +133,7 @@ namespace Utility
 				command.Parameters.Add(new FbParameter("ID_ENGINE", idEng));
 				command.Parameters.Add(new FbParameter("PROPRIETARIO", ""));
 				command.Parameters.Add(new FbParameter("KM", FbDbType.Integer));
-				FbDataReader reader = command.ExecuteReader();
-				reader.Close();
+				command.ExecuteNonQuery();
 				// Inside a transaction the connection stays open for the later commands and the
 				// commit.
 				if (null == _tran)
