@@ -201,9 +201,7 @@ namespace UpAndGo
         /// <param name="msg"></param>
         public static void ShowMessage(string msg)
         {
-            Message = new FormMessage(msg, FormMessage.Mode.ButtonOk);
-            using (FormMessage form = Message)
-                form.ShowDialog();
+            ShowMessage(msg, true);
         }
         public static void CloseMessage()
         {
