@@ -10,6 +10,7 @@ public class StartTests
     {
         Global.Delete();
         Global.Message = null;
+        Global.IsMkUpgPresent = false;
         Thread main = new Thread(() => typeof(Global).Assembly.EntryPoint.Invoke(null, null));
         main.SetApartmentState(ApartmentState.STA);
         main.Start();
