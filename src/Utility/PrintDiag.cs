@@ -345,16 +345,16 @@ namespace Utility
             if (ToPrint())
                 WriteErrorsTitle(gt._("Errors"), gt._("Type"));
             _itemIndex++;
-            // After the last item no page break is asked for, so no blank page follows it.
-            if (_printData.Errors.Count > 0 && NextPage()) return;
 
             //foreach errore da stampare
+            // The page break is asked for before each error, so none follows the last item and no
+            // blank page is added.
             foreach (PrintData.BBError currErr in _printData.Errors)
             {
+                if (NextPage()) return;
                 if (ToPrint())
                     WriteErrorLine(currErr.Description, currErr.Type);
                 _itemIndex++;
-                if (currErr != _printData.Errors[_printData.Errors.Count - 1] && NextPage()) return;
             }
             #endregion
         }
@@ -393,8 +393,7 @@ namespace Utility
             float x = _e.Graphics.MeasureString(numPage, _printFont).Width;
             // Drawn at _marginBottom, so the page number sits in the bottom margin below the
             // content area, right-aligned to the right edge.
-            using (StringFormat format = new StringFormat())
-                _e.Graphics.DrawString(numPage, _printFont, Brushes.Black, _marginRight - x, _marginBottom, format);
+            _e.Graphics.DrawString(numPage, _printFont, Brushes.Black, _marginRight - x, _marginBottom);
         }
 
         private void WriteHeader()
@@ -517,8 +516,7 @@ namespace Utility
 
             for (int i = 0; i < text.Length; i++)
             {
-                using (StringFormat format = new StringFormat())
-                    _e.Graphics.DrawString(text[i], font, Brushes.Black, MARGIN_LEFT + (i * colWidth), _yPos, format);
+                _e.Graphics.DrawString(text[i], font, Brushes.Black, MARGIN_LEFT + (i * colWidth), _yPos);
             }
 
             _rowHeight = font.GetHeight(_e.Graphics);
@@ -545,8 +543,7 @@ namespace Utility
 
             for (int i = 0; i < text.Length; i++)
             {
-                using (StringFormat format = new StringFormat())
-                    _e.Graphics.DrawString(text[i], font, Brushes.Black, x, _yPos, format);
+                _e.Graphics.DrawString(text[i], font, Brushes.Black, x, _yPos);
                 x += colWidth[i];
             }
 
